@@ -1,0 +1,52 @@
+using System.Drawing;
+
+using Dralavex.Pos.Unit.Interfaces;
+
+namespace Dralavex.Pos.PlugIns.InstrumentPrograms.TurbineProgram.Actions
+{
+    /// <summary>
+    /// This is the "Spray selection" action for a "Turbine" Motor program (or an equivalent motor program)
+    /// </summary>
+    public class SpraySelect2LevelsAction : InstrumentActionBase
+    {
+        private System.Drawing.Image image1;
+        private System.Drawing.Image image2;
+
+        /// <summary>
+        /// Disabled only strikes out the image; Execute below does not check it.
+        /// </summary>
+        public bool Disabled
+        {
+            get { return ImageStrikedOut; }
+            set { ImageStrikedOut = value; }
+        }
+
+        public SpraySelect2LevelsAction(int id)
+            : base(id, Localization.Strings.STR_TURBINE_SPRAY_SELECTION_NAME, Localization.Strings.STR_TURBINE_SPRAY_SELECTION_DESCRIPTION)
+        {
+            image1 = LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.TurbineProgram.Graphics.spray_nothing_to_water_and_air.png");
+            image2 = LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.TurbineProgram.Graphics.spray_water_and_air_to_nothing.png");
+            this.Image = image1;
+        }
+
+        /// <summary>
+        /// The first image is shown only for WaterToIrrigation; every other spray level shows the
+        /// second image.
+        /// </summary>
+        public void SpraySelectionChanged(Unit.Interfaces.TurbineProgram program, TurbineCurrentValueSet currentValueSet)
+        {
+            if (currentValueSet.CurrentSpraySelect == SprayLevel.WaterToIrrigation)
+                Image = image1;
+            else
+                Image = image2;
+        }
+
+        public override void Execute()
+        {
+            // The image does not change here; it follows only when SpraySelectionChanged is called
+            // with the new selection.
+            this.xo4Unit.InstrumentSetup.CycleSpraySelection();
+        }
+
+    }
+}
