@@ -9,10 +9,7 @@ using Dralavex.Pos.PlugIns.InstrumentPrograms.Localization;
 
 using Dralavex.Pos.Unit.Interfaces;
 
-using Dralavex.Pos.Services.Gui.Interface.DataIf;
-using Dralavex.Pos.Services.Settings.Interface.DataIf;
 
-using Dralavex.Pos.Services.PlugInManager.Interface.DataIf;
 using Dralavex.Pos.Services.PlugInManager.Interface;
 
 
@@ -113,7 +110,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
 
             // Uses the program of the current step, so currentStep must index an existing entry in
             // treatment.Programs, and that entry must be an OsseoMotorProgram or the cast throws.
-            OsseoMotorProgram osseoMotorProgram = (OsseoMotorProgram)this.treatment.Programs[this.currentStep];
+            Unit.Interfaces.OsseoMotorProgram osseoMotorProgram = (Unit.Interfaces.OsseoMotorProgram)this.treatment.Programs[this.currentStep];
             OsseoMotorCurrentValueSet osseoMotorCurrentValueSet = (OsseoMotorCurrentValueSet)currentValueSet;
             this.increaseWaterFlowAction.SpraySelectionChanged(osseoMotorProgram, osseoMotorCurrentValueSet);
             this.decreaseWaterFlowAction.SpraySelectionChanged(osseoMotorProgram, osseoMotorCurrentValueSet);
@@ -121,7 +118,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
         }
 
         public OsseoMotorTreatmentPlugIn() :
-            base(Instrument.OSSEO_MOTOR, 1, "Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorTreatment", "Osseo motor treatment")
+            base(Instrument.OsseoMotor, 1, "Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorTreatment", "Osseo motor treatment")
         {
             // These numbers are the action ids given to each action's base constructor.
             this.rotateClockwiseAction = new RotateClockwiseAction(1);
@@ -186,7 +183,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
             {
                 //Important - Define dummy program. It will be used to populate 
                 //On-line mode step combo box.
-                OsseoMotorProgram program = new OsseoMotorProgram();
+                Unit.Interfaces.OsseoMotorProgram program = new Unit.Interfaces.OsseoMotorProgram();
 
                 program.UnitName = this.treatment.UnitName;
                 program.IsDefault = this.treatment.IsDefault;
@@ -208,13 +205,13 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
         {
             get
             {
-                var program1 = new OsseoMotorProgram()
+                var program1 = new Unit.Interfaces.OsseoMotorProgram()
                 {
                     Name = "step 1",
                     LongName = "step 1",
                     UnitName = "step 1",
                 };
-                var program2 = new OsseoMotorProgram()
+                var program2 = new Unit.Interfaces.OsseoMotorProgram()
                 {
                     Name = "step 2",
                     LongName = "step 2",
