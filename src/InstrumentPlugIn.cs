@@ -106,8 +106,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms
             this.startSuctionAction = new StartSuctionAction();
             this.cuspidorFlushAction = new CuspidorFlushAction();
 
-            // Only the actions in this list are registered with the base class; the three lumbar
-            // actions are created and wired in Load but are not in it.
+            // Only the actions in this list are registered with the base class.
             base.Actions.AddRange(new IAction[] {
                 this.backrestDownAction,
                 this.backrestUpAction,
@@ -120,6 +119,9 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms
                 this.chairUpAction,
                 this.lampIntensityAction,
                 this.lampOnOffAction,
+                this.lumbarDeflateAction,
+                this.lumbarInflateAction,
+                this.lumbarInflateDeflateAction,
                 this.startCupFillerAction,
                 this.startLittleSuctionAction,
                 this.startSuctionAction,

@@ -1,0 +1,32 @@
+using Dralavex.Pos.PlugIns.InstrumentPrograms.Localization;
+using Dralavex.Pos.Unit.Interfaces;
+
+namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram.Actions
+{
+    /// <summary>
+    /// Action that raises the instrument's maximum speed through the unit's instrument setup.
+    /// </summary>
+    public class IncreaseMaximumSpeedAction : InstrumentActionBase
+    {
+        /// <summary>
+        /// Creates a new IncreaseMaximumSpeedAction
+        /// </summary>
+        /// <param name="id">ID of the action</param>
+        public IncreaseMaximumSpeedAction(int id)
+            : base(
+            id,
+            Strings.STR_MOTOR_INCREASE_MAX_SPEED_NAME,
+            Strings.STR_MOTOR_INCREASE_MAX_SPEED_DESCRIPTION,
+            "Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.maximum_speed_increase.png")
+        {
+        }
+
+        /// <summary>
+        /// Execute action.
+        /// </summary>
+        public override void Execute()
+        {
+            xo4Unit.InstrumentSetup.IncreaseSpeed();
+        }
+    }
+}
