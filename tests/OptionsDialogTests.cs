@@ -127,9 +127,9 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Tests
         /// <summary>Types a path into a file dialog and opens it.</summary>
         private static bool OpenFile(Form form, string path)
         {
-            if (!form.GetType().Name.Contains("FileDialog"))
+            if (form.GetType().Name != "DialogForm")
                 return false;
-            Dialogs.All<ComboBox>(form).First().Text = path;
+            Dialogs.All<ComboBox>(form).First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = path;
             Dialogs.All<Button>(form).First(b => b.Text.Replace("&", "") == "Open").PerformClick();
             return true;
         }
