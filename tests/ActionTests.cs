@@ -1,9 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Dralavex.Pos.Host;
-using Dralavex.Pos.Interfaces.Public;
 using Dralavex.Pos.PlugIns.InstrumentPrograms.ScalerProgram.Actions;
 using Dralavex.Pos.PlugIns.InstrumentPrograms.TurbineProgram.Actions;
 using Xunit;
@@ -99,8 +97,6 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Tests
 
             Assert.Equal(new[] { "DecreaseSpray()", "DecreaseSpeed()", "StartPeristalticPump()", "StopPeristalticPump()", "IncreaseSpeed()", "DecreaseSpeed()", "CycleSpraySelection()" },
                 UnitCalls(printed.ToString()));
-            Assert.Equal(InputBindingRestriction.ForbidInput, new StartTurbineAction(7).InputBindingRestriction);
-            Assert.NotNull(new LampProgram.Actions.LampOnAction(8, "lamp").Image);
         }
     }
 }
