@@ -40,6 +40,10 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Tests
                 Dialogs.Find<TextBox>(form, "descriptionTextBox").Text = "Slow drill";
                 Dialogs.Find<PictureBox>(form, "pbProgramImage").Image = icon;
                 Dialogs.Find<CheckBox>(form, "sprayDisabledCheckBox").Checked = true;
+                form.ActiveControl = Dialogs.Find<TextBox>(form, "txtMaxSpeedValue");
+                form.ActiveControl.Text = "15000";
+                form.ActiveControl = Dialogs.Find<TextBox>(form, "txtMinSpeedValue");
+                form.ActiveControl.Text = "22000";
                 Dialogs.Click(form, "okButton");
                 return true;
             });
@@ -49,6 +53,9 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Tests
             Assert.Equal("Slow drill", host.Session.PlugIn.Description);
             Assert.Same(icon, host.Session.PlugIn.Image);
             Assert.True(host.StruckOut(11));
+            MotorProgramBase program = (MotorProgramBase)host.Session.Unit.Programs[1];
+            Assert.Equal(22000, program.MinimumSpeed);
+            Assert.Equal(22000, program.MaximumSpeedLevel3);
         }
 
         [Theory]

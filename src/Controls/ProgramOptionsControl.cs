@@ -55,8 +55,8 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
             program.Name = this.programNameControl.POSName;
             program.UnitName = this.programNameControl.UnitName;
             program.Image = this.programNameControl.Icon;
-            program.MaximumSpeedLevel3 = this.speedControl.MaximumSpeed;
             program.MinimumSpeed = this.speedControl.MinimumSpeed;
+            program.MaximumSpeedLevel3 = this.speedControl.MaximumSpeed;
             program.Description = this.descriptionTextBox.Text;
             program.SafeMode = this.safeModeCheckBox.Checked;
             program.SprayDisabled = this.sprayDisabledCheckBox.Checked;
