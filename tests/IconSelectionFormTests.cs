@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Linq;
 using System.Windows.Forms;
 using Dralavex.Pos.PlugIns.InstrumentPrograms.Controls;
@@ -38,6 +39,17 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Tests
                 Assert.Equal(new Size(34, 34), chosen.Size);
                 bool captionDrawn = Enumerable.Range(0, 34).Any(x => Enumerable.Range(25, 9).Any(y => chosen.GetPixel(x, y) != listed.GetPixel(x, y)));
                 Assert.True(captionDrawn);
+
+                Bitmap palette = new Bitmap(32, 32, PixelFormat.Format8bppIndexed);
+                control.Icon = palette;
+                Dialogs.Drive(() => Dialogs.Click(control, "btnChangeIcon"), form =>
+                {
+                    Dialogs.Find<TextBox>(form, "txtIconName").Text = "AB";
+                    Dialogs.Click(form, "btnOk");
+                    return form is IconSelectionForm;
+                });
+                Assert.NotSame(palette, control.Icon);
+                Assert.Equal(new Size(32, 32), control.Icon.Size);
             }
             finally
             {

@@ -252,7 +252,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Forms
             if (m_imgSelected == null)
                 return;
             // Creating image for showing the drawn icon using owernd draw drawings. The original image should NOT be changed!!!!
-            Image drawnImage = (Image)m_imgSelected.Clone();
+            Image drawnImage = new Bitmap(m_imgSelected);
             // Each redraw starts again from the stored picture, so the caption from the previous
             // keystroke doesn't pile up under the new one.
             Graphics g = Graphics.FromImage(drawnImage);
