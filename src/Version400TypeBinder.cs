@@ -49,13 +49,17 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms
             string tempFriendlyAssemblyName =
                 assemblyName.Substring(0, assemblyName.IndexOf(","));
 
-            // get assembly
-            getAssembly(tempFriendlyAssemblyName);
+            // get assembly; null leaves the type to the default binding
+            Assembly assembly = getAssembly(tempFriendlyAssemblyName);
+            if (assembly == null)
+            {
+                return null;
+            }
 
             // we are using the actual type names of the classes 
             // in assembly AVersion400
             Type returnType = Type.GetType(
-                string.Format("{0}, {1}", typeName, getAssembly(tempFriendlyAssemblyName).FullName));
+                string.Format("{0}, {1}", typeName, assembly.FullName));
 
             // Only the stored simple assembly name is used. The type is resolved against the full
             // name of the loaded assembly, so the version and key recorded in the stream do not

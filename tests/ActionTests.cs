@@ -64,7 +64,13 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Tests
             Host mx = new Host("MotorMxProgramPlugIn", SerializationUtillity.Serialize(program));
             mx.Run("activate");
             Assert.True(mx.StruckOut(11) && mx.StruckOut(7) && mx.StruckOut(8) && mx.StruckOut(6) && mx.StruckOut(12));
-            Assert.DoesNotContain("Spray", mx.Run("press 7", "press 8"));
+            Assert.DoesNotContain("Spray", mx.Run("press 7", "press 8", "press 11"));
+
+            // Osseo: spray disabled in the program leaves the spray selection as it is.
+            Host osseo = new Host("OsseoMotorProgramPlugIn", SerializationUtillity.Serialize(new OsseoMotorProgram { Name = "Dry", UnitName = "Dry", SprayDisabled = true }));
+            osseo.Run("activate");
+            Assert.True(osseo.StruckOut(11));
+            Assert.DoesNotContain("Spray", osseo.Run("press 11"));
         }
 
         [Fact]

@@ -20,6 +20,8 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Tests
             owner.Show();
             string[] names = null;
             Bitmap listed = null;
+            // An icon file opened elsewhere for reading is still listed.
+            System.IO.Stream held = System.IO.File.OpenRead(System.IO.Path.Combine(InstrumentPlugIn.DataDirectory, "Icons", "drill.png"));
             try
             {
                 Dialogs.Drive(() => Dialogs.Click(control, "btnChangeIcon"), form =>
@@ -53,6 +55,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Tests
             }
             finally
             {
+                held.Close();
                 owner.Close();
             }
         }

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using Xunit;
 
@@ -64,6 +65,11 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Tests
                 Assert.Contains("unit: " + call + "()", calls);
             Assert.Contains("unit: CurrentValueSetChanged(Off)", calls);
 
+            // The default program's spray selection is one the spray action shows without a complaint.
+            OsseoMotorProgram made = (OsseoMotorProgram)host.Session.Unit.Programs[1];
+            var spray = (Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram.Actions.SpraySelect2LevelsAction)host.Session.PlugIn.Actions.First(action => action.Id == 11);
+            Assert.Empty(Dialogs.Drive(() => spray.SpraySelectionChanged(made, new OsseoMotorCurrentValueSet { CurrentSpraySelect = made.DefaultSpraySelect })));
+
             ((OsseoMotorProgram)host.Session.Unit.Programs[1]).MinimumSpeed = 3000;
             host.Run("default on");
             Host reloaded = new Host("OsseoMotorProgramPlugIn", host.Unload());
@@ -88,6 +94,9 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Tests
             Assert.Equal(2500, back.MinimumSpeed);
             Assert.Equal(MotorMxMode.Right, back.DefaultMode);
             Assert.Equal(70, back.ContraAngle.Efficiency);
+
+            // A stored assembly that is not loaded is left to the default binding.
+            Assert.Null(new Version400TypeBinder().BindToType("Missing.Assembly, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null", "Missing.Type"));
         }
     }
 }

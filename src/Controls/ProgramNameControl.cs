@@ -16,6 +16,8 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
 
         private string dataDirectory;
 
+        private string description;
+
         /// <summary>
         /// Sets the help text to display next to the controls.
         /// </summary>
@@ -23,6 +25,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
         {
             set
             {
+                this.description = value;
                 this.lblDescription.Text = value;
             }
         }
@@ -160,6 +163,8 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
             {
                 this.pbProgramImage.Image = iconSel.SelectedImage;
             }
+
+            iconSel.Dispose();
         }
 
         /// <summary>
@@ -174,9 +179,8 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
             this.lblUnitName.Text = Strings.STR_CTL_NAME_LBL_UNIT_NAME;
             this.lblIcon.Text = Strings.STR_CTL_NAME_LBL_ICON;
             this.btnChangeIcon.Text = Strings.STR_CTL_NAME_BTN_CHANGE_ICON;
-            // This runs on Load, so a Description assigned earlier is replaced by this default
-            // help text.
-            this.lblDescription.Text = Strings.STR_FORM_CONFIG_LBL_HELP_NAME;
+            // The default help text stands unless a Description was assigned.
+            this.lblDescription.Text = this.description ?? Strings.STR_FORM_CONFIG_LBL_HELP_NAME;
         }
 
         /// <summary>
@@ -201,7 +205,11 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
                     // Any failure here or while decoding, such as a missing file or a file that is
                     // not an image, shows the message and keeps the current icon.
                     stream = System.IO.File.Open(openFileDialog.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                    this.pbProgramImage.Image = System.Drawing.Image.FromStream(stream);
+                    // The picture is copied, so it no longer needs the stream that closes below.
+                    using (Image image = System.Drawing.Image.FromStream(stream))
+                    {
+                        this.pbProgramImage.Image = new Bitmap(image);
+                    }
                 }
                 catch (System.Exception)
                 {

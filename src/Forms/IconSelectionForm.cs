@@ -219,7 +219,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Forms
 
                     // The stream closes in finally, so the picture is first copied into a new
                     // bitmap, because an Image read with FromStream needs its stream to stay open.
-                    stmFile = File.Open(fiFile.FullName, FileMode.Open);
+                    stmFile = File.Open(fiFile.FullName, FileMode.Open, FileAccess.Read, FileShare.Read);
                     Image img = Image.FromStream(stmFile);
                     // Every icon is rescaled to 34x34 to match the list's 34-pixel item height,
                     // the 34x34 preview box and the caption band.
@@ -228,6 +228,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Forms
                     Graphics g = Graphics.FromImage(newImage);
                     g.DrawImage(img, 0, 0, 34, 34);
                     g.Dispose();
+                    img.Dispose();
 
                     XoBarIcon icon = new XoBarIcon();
                     icon.Icon = newImage;
@@ -267,6 +268,8 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Forms
             m_brushText.Color = SystemColors.WindowText;
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
             g.DrawString(txtIconName.Text, m_Font, m_brushText, m_rectIconText, stringFormat);
+            g.Dispose();
+            stringFormat.Dispose();
 
             // Drawing the custom icon in the owner draw picture box
             pbOwnerDrawn.Image = drawnImage;
@@ -274,6 +277,10 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Forms
         private void lbIcons_DrawItem(object sender, DrawItemEventArgs e)
         {
             Graphics g = e.Graphics;
+
+            // An empty list still draws its focused row, with index -1.
+            if (e.Index < 0)
+                return;
 
             Rectangle rItem = e.Bounds;
             Rectangle rIcon = rItem;

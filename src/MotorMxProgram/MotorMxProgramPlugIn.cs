@@ -229,7 +229,9 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorMxProgram
                 bool rval = false;
                 MotorMxProgramOptionsForm form = new MotorMxProgramOptionsForm();
                 form.Program = (Dralavex.Pos.Unit.Interfaces.MotorMxProgram)program;
-                if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                System.Windows.Forms.DialogResult result = form.ShowDialog();
+                form.Dispose();
+                if (result == System.Windows.Forms.DialogResult.OK)
                 {
                     // The plug-in's description is copied from the edited program only when the
                     // user accepts.

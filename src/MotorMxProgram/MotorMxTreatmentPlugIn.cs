@@ -297,7 +297,9 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorMxProgram
             treatmentOptions.Treatment = treatment;
             // Only when the dialog ends with OK is the plug-in description taken from the
             // treatment and true returned; on any other result the description is left as it was.
-            if (treatmentOptions.ShowDialog() == DialogResult.OK)
+            DialogResult result = treatmentOptions.ShowDialog();
+            treatmentOptions.Dispose();
+            if (result == DialogResult.OK)
             {
                 Description = treatment.Description;
                 return true;

@@ -274,7 +274,9 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram
 
             // Only OK copies the treatment description to the plug-in and reports success; any
             // other result returns false.
-            if (frm.ShowDialog() == DialogResult.OK)
+            DialogResult result = frm.ShowDialog();
+            frm.Dispose();
+            if (result == DialogResult.OK)
             {
                 Description = treatment.Description;
                 return true;

@@ -186,7 +186,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
 
                 newProgram.DefaultSpeedLevel = SpeedLevel.LowSpeed;
                 newProgram.DefaultSprayLevel = SprayLevel.Level5;
-                newProgram.DefaultSpraySelect = SprayLevel.Level5;
+                newProgram.DefaultSpraySelect = SprayLevel.Water;
 
                 newProgram.Description = "N/A";
                 newProgram.FourStatesDisabled = true;
@@ -234,7 +234,9 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
                 // false.
                 optionsForm.Program = (OsseoMotorProgram)program;
 
-                if (optionsForm.ShowDialog() == DialogResult.OK)
+                DialogResult result = optionsForm.ShowDialog();
+                optionsForm.Dispose();
+                if (result == DialogResult.OK)
                 {
                     // program is never reassigned. Only the plug-in's Description is refreshed,
                     // and only on OK.

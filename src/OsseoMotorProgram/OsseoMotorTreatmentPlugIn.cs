@@ -83,7 +83,9 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
                 throw new NullReferenceException();
             }
 
-            if (dialog.ShowDialog() == DialogResult.OK)
+            DialogResult result = dialog.ShowDialog();
+            dialog.Dispose();
+            if (result == DialogResult.OK)
             {
                 this.Description = treatment.Description;
                 return true;
@@ -188,7 +190,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
                 program.UnitName = this.treatment.UnitName;
                 program.IsDefault = this.treatment.IsDefault;
 
-                program.DefaultSpraySelect = SprayLevel.LEVEL_4;
+                program.DefaultSpraySelect = SprayLevel.Water;
                 program.DefaultSpeedLevel = SpeedLevel.SPEED_1;
                 program.DefaultSprayLevel = SprayLevel.LEVEL_6;
 

@@ -28,9 +28,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.LampProgram.Actions
 
             // The resource name must match the embedded file exactly, or no image stream is found.
             this.Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(imageLocation));
-            // This overrides the localized description set above, so the fixed English text is
-            // what remains.
-            this.Description = "Switch on the light curring lamp";
+            this.Description = Strings.STR_LC_LAMP_START_DESCRIPTION;
             this.InputBindingRestriction = InputBindingRestriction.MomentarySwitchOnly;
         }
     }

@@ -68,7 +68,8 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorMxProgram.Actions
 
         public override void Execute()
         {
-            this.xo4Unit.InstrumentSetup.CycleSpraySelection();
+            if (!this.Disabled)
+                this.xo4Unit.InstrumentSetup.CycleSpraySelection();
         }
     }
 }

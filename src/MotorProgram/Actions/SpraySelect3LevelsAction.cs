@@ -75,7 +75,8 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Actions
         {
             // Which state comes next is decided by InstrumentSetup. The image is only updated
             // later, through SpraySelectionChanged.
-            this.xo4Unit.InstrumentSetup.CycleSpraySelection();   
+            if (!this.Disabled)
+                this.xo4Unit.InstrumentSetup.CycleSpraySelection();
         }
     }
 }

@@ -56,7 +56,8 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram.Actions
 
         public override void Execute()
         {
-            xo4Unit.InstrumentSetup.CycleSpraySelection();
+            if (!Disabled)
+                xo4Unit.InstrumentSetup.CycleSpraySelection();
         }
     }
 }
