@@ -28,7 +28,6 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.LampProgram.Actions
 
             // The resource name must match the embedded file exactly, or no image stream is found.
             this.Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(imageLocation));
-            this.Description = Strings.STR_LC_LAMP_START_DESCRIPTION;
             this.InputBindingRestriction = InputBindingRestriction.MomentarySwitchOnly;
         }
     }
