@@ -45,8 +45,8 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
             // The name must match the embedded resource exactly. If it doesn't,
             // GetManifestResourceStream returns null and Image.FromStream throws inside the
             // constructor.
-            String imageStream = "Dralavex.Pos.PlugIns.InstrumentPrograms.Graphics.chair-down.png";
-            Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(imageStream));            
+            String imageResource = "Dralavex.Pos.PlugIns.InstrumentPrograms.Graphics.chair-down.png";
+            Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(imageResource));            
         }
 
         #endregion

@@ -26,8 +26,8 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         public ChairRinsePositionAction() :
             base(1006, Localization.Strings.STR_CHAIR_TO_RINSE_POSITION, Localization.Strings.STR_CHAIR_TO_RINSE_POSITION_DESCRIPTION)
         {
-            string imageStream = "Dralavex.Pos.PlugIns.InstrumentPrograms.Graphics.rinse-position.png";
-            Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(imageStream));
+            string imageResource = "Dralavex.Pos.PlugIns.InstrumentPrograms.Graphics.rinse-position.png";
+            Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(imageResource));
 
             // A double click is required, so a single click cannot start the chair moving.
             RegisterActionDelegate(OnExecute, ActionFireEvent.MouseLeftDoubleClick);

@@ -44,8 +44,8 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         {
             // The name must match the embedded resource exactly, or Image.FromStream throws when
             // the action is constructed.
-            String imageStream = "Dralavex.Pos.PlugIns.InstrumentPrograms.Graphics.chair-up.png";
-            Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(imageStream));
+            String imageResource = "Dralavex.Pos.PlugIns.InstrumentPrograms.Graphics.chair-up.png";
+            Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(imageResource));
         }
 
         #endregion

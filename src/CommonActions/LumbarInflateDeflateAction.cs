@@ -24,8 +24,8 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
             Strings.STR_LUMBAR_INFLATE_DEFLATE,
             Strings.STR_LUMBAR_INFLATE_DEFLATE_DESCRIPTION)
         {
-            var imageUrl = "Dralavex.Pos.PlugIns.InstrumentPrograms.Graphics.lumbar_inflate_deflate.png";
-            Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(imageUrl));
+            var imageResource = "Dralavex.Pos.PlugIns.InstrumentPrograms.Graphics.lumbar_inflate_deflate.png";
+            Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(imageResource));
         }
 
         #endregion

@@ -24,8 +24,8 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
             Strings.STR_START_SUCTION,
             Strings.STR_START_SUCTION_DESCRIPTION)
         {
-            var imageUrl = "Dralavex.Pos.PlugIns.InstrumentPrograms.Graphics.suction.png";
-            Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(imageUrl));
+            var imageResource = "Dralavex.Pos.PlugIns.InstrumentPrograms.Graphics.suction.png";
+            Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(imageResource));
         }
 
         #endregion
