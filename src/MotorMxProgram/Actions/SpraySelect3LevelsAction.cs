@@ -9,11 +9,11 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorMxProgram.Actions
     /// </summary>
     public class SpraySelect3LevelsAction : InstrumentActionBase
     {
-        private Image image1;
-        private Image image2;
-        private Image image3;
-        private Image image4;
-        private Image image5;
+        private Image airToNothingImage;
+        private Image nothingToWaterAndAirImage;
+        private Image waterAndAirToAirImage;
+        private Image airOnlyToSprayWaterImage;
+        private Image sprayWaterToNothingImage;
 
         public bool Disabled
         {
@@ -30,39 +30,40 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorMxProgram.Actions
         public SpraySelect3LevelsAction(int id)
             : base(id, Localization.Strings.STR_MOTOR_SPRAY_SELECTION_NAME, Localization.Strings.STR_MOTOR_SPRAY_SELECTION_DESCRIPTION)
         {
-            this.image1 = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.spray_air_to_nothing.png");
-            this.image2 = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.spray_nothing_to_water_and_air.png");
-            this.image3 = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.spray_water_and_air_to_air.png");
-            this.image4 = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.air_only_to_spray_water.png");
-            this.image5 = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.spray_water_to_nothing.png");
-            this.Image = image1;
+            this.airToNothingImage = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.spray_air_to_nothing.png");
+            this.nothingToWaterAndAirImage = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.spray_nothing_to_water_and_air.png");
+            this.waterAndAirToAirImage = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.spray_water_and_air_to_air.png");
+            this.airOnlyToSprayWaterImage = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.air_only_to_spray_water.png");
+            this.sprayWaterToNothingImage = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.spray_water_to_nothing.png");
+            this.Image = airToNothingImage;
         }
 
         /// <summary>
-        /// Maps the current spray selection to an image. In air mode, image1 is used when the
-        /// program has four states disabled and image4 otherwise. Any water level maps to image5
-        /// and Off maps to image2. Every other value falls through to image3.
+        /// Maps the current spray selection to an image. In air mode, airToNothingImage is used when
+        /// the program has four states disabled and airOnlyToSprayWaterImage otherwise. Any water
+        /// level maps to sprayWaterToNothingImage and Off maps to nothingToWaterAndAirImage. Every
+        /// other value falls through to waterAndAirToAirImage.
         /// </summary>
         public void SpraySelectionChanged(Dralavex.Pos.Unit.Interfaces.MotorMxProgram program, MotorMxCurrentValueSet currentValueSet)
         {
             if (currentValueSet.CurrentSpraySelect == SprayLevel.SprayAir)
             {
                 if (program.FourStatesDisabled)
-                    this.Image = image1;
+                    this.Image = airToNothingImage;
                 else
-                    this.Image = image4;
+                    this.Image = airOnlyToSprayWaterImage;
             }
             else if (currentValueSet.CurrentSpraySelect == SprayLevel.SprayWaterLevel1 || currentValueSet.CurrentSpraySelect == SprayLevel.SprayWaterLevel2 || currentValueSet.CurrentSpraySelect == SprayLevel.SprayWaterLevel3)
             {
-                this.Image = image5;
+                this.Image = sprayWaterToNothingImage;
             }
             else if (currentValueSet.CurrentSpraySelect == SprayLevel.SprayOff)
             {
-                this.Image = image2;
+                this.Image = nothingToWaterAndAirImage;
             }
             else
             {
-                this.Image = image3;
+                this.Image = waterAndAirToAirImage;
             }
         }
 

@@ -13,11 +13,11 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Actions
         /// <summary>
         /// The images are loaded once here and then swapped as the spray selection changes.
         /// </summary>
-        private Image image1;
-        private Image image2;
-        private Image image3;
-        private Image image4;
-        private Image image5;
+        private Image airToNothingImage;
+        private Image nothingToWaterAndAirImage;
+        private Image waterAndAirToAirImage;
+        private Image airOnlyToSprayWaterImage;
+        private Image sprayWaterToNothingImage;
 
         public bool Disabled
         {
@@ -34,40 +34,41 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Actions
         public SpraySelect3LevelsAction(int id)
             : base(id, Localization.Strings.STR_MOTOR_SPRAY_SELECTION_NAME, Localization.Strings.STR_MOTOR_SPRAY_SELECTION_DESCRIPTION)
         {
-            this.image1 = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.spray_air_to_nothing.png");
-            this.image2 = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.spray_nothing_to_water_and_air.png");
-            this.image3 = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.spray_water_and_air_to_air.png");
-            this.image4 = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.air_only_to_spray_water.png");
-            this.image5 = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.spray_water_to_nothing.png");
-            // image1 is shown until the first SpraySelectionChanged call arrives.
-            this.Image = image1;
+            this.airToNothingImage = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.spray_air_to_nothing.png");
+            this.nothingToWaterAndAirImage = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.spray_nothing_to_water_and_air.png");
+            this.waterAndAirToAirImage = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.spray_water_and_air_to_air.png");
+            this.airOnlyToSprayWaterImage = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.air_only_to_spray_water.png");
+            this.sprayWaterToNothingImage = this.LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram.Graphics.spray_water_to_nothing.png");
+            // airToNothingImage is shown until the first SpraySelectionChanged call arrives.
+            this.Image = airToNothingImage;
         }
 
         /// <summary>
-        /// Maps the current spray selection to an image. In air mode, image1 is used when the
-        /// program has four states disabled and image4 otherwise. Any water level maps to image5
-        /// and Off maps to image2. Every other value falls through to image3.
+        /// Maps the current spray selection to an image. In air mode, airToNothingImage is used when
+        /// the program has four states disabled and airOnlyToSprayWaterImage otherwise. Any water
+        /// level maps to sprayWaterToNothingImage and Off maps to nothingToWaterAndAirImage. Every
+        /// other value falls through to waterAndAirToAirImage.
         /// </summary>
         public void SpraySelectionChanged(Dralavex.Pos.Unit.Interfaces.MotorProgram program, MotorCurrentValueSet currentValueSet)
         {
             if (currentValueSet.CurrentSpraySelect == SprayLevel.SprayAir)
             {
                 if (program.FourStatesDisabled)
-                    this.Image = image1;
+                    this.Image = airToNothingImage;
                 else
-                    this.Image = image4;
+                    this.Image = airOnlyToSprayWaterImage;
             }
             else if (currentValueSet.CurrentSpraySelect == SprayLevel.SprayWaterLevel1 || currentValueSet.CurrentSpraySelect == SprayLevel.SprayWaterLevel2 || currentValueSet.CurrentSpraySelect == SprayLevel.SprayWaterLevel3)
             {
-                this.Image = image5;
+                this.Image = sprayWaterToNothingImage;
             }
             else if (currentValueSet.CurrentSpraySelect == SprayLevel.SprayOff)
             {
-                Image = image2;
+                Image = nothingToWaterAndAirImage;
             }
             else 
             {
-               this.Image = image3;
+               this.Image = waterAndAirToAirImage;
             }
         }
 

@@ -7,21 +7,21 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram.Actions
 {
     public class SpraySelect2LevelsAction : InstrumentActionBase
     {
-        private Image image1;
-        private Image image2;
+        private Image waterToNothingImage;
+        private Image nothingToWaterImage;
 
         public SpraySelect2LevelsAction(int id)
             : base(id, Strings.STR_OSSEO_SPRAY_SELECTION_NAME, Strings.STR_OSSEO_SPRAY_SELECTION_DESCRIPTION)
         {
-            image1 =
+            waterToNothingImage =
                 LoadImage(
                     "Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram.Graphics.spray_water_to_nothing.png");
-            image2 =
+            nothingToWaterImage =
                 LoadImage(
                     "Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram.Graphics.spray_nothing_to_water.png");
             // Starts on the water-to-nothing icon, matching any active spray selection until the
             // first live value arrives.
-            Image = image1;
+            Image = waterToNothingImage;
         }
 
         public bool Disabled
@@ -39,11 +39,11 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram.Actions
                 case SprayLevel.Water:
                 case SprayLevel.Air:
                 case SprayLevel.Spray:
-                    Image = image1;
+                    Image = waterToNothingImage;
                     break;
 
                 case SprayLevel.Off:
-                    Image = image2;
+                    Image = nothingToWaterImage;
                     break;
 
                 // Any selection outside Water, Air, Spray and Off, including None, leaves the icon

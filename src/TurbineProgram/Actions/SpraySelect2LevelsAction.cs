@@ -9,8 +9,8 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.TurbineProgram.Actions
     /// </summary>
     public class SpraySelect2LevelsAction : InstrumentActionBase
     {
-        private System.Drawing.Image image1;
-        private System.Drawing.Image image2;
+        private System.Drawing.Image nothingToWaterAndAirImage;
+        private System.Drawing.Image waterAndAirToNothingImage;
 
         /// <summary>
         /// Disabled only strikes out the image; Execute below does not check it.
@@ -24,9 +24,9 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.TurbineProgram.Actions
         public SpraySelect2LevelsAction(int id)
             : base(id, Localization.Strings.STR_TURBINE_SPRAY_SELECTION_NAME, Localization.Strings.STR_TURBINE_SPRAY_SELECTION_DESCRIPTION)
         {
-            image1 = LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.TurbineProgram.Graphics.spray_nothing_to_water_and_air.png");
-            image2 = LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.TurbineProgram.Graphics.spray_water_and_air_to_nothing.png");
-            this.Image = image1;
+            nothingToWaterAndAirImage = LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.TurbineProgram.Graphics.spray_nothing_to_water_and_air.png");
+            waterAndAirToNothingImage = LoadImage(@"Dralavex.Pos.PlugIns.InstrumentPrograms.TurbineProgram.Graphics.spray_water_and_air_to_nothing.png");
+            this.Image = nothingToWaterAndAirImage;
         }
 
         /// <summary>
@@ -36,9 +36,9 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.TurbineProgram.Actions
         public void SpraySelectionChanged(Unit.Interfaces.TurbineProgram program, TurbineCurrentValueSet currentValueSet)
         {
             if (currentValueSet.CurrentSpraySelect == SprayLevel.WaterToIrrigation)
-                Image = image1;
+                Image = nothingToWaterAndAirImage;
             else
-                Image = image2;
+                Image = waterAndAirToNothingImage;
         }
 
         public override void Execute()
