@@ -20,16 +20,16 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms
             Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
             // Only assemblies already loaded into the current AppDomain are searched, and the
             // first match wins.
-            foreach (Assembly tempAssembly in assemblies)
+            foreach (Assembly assembly in assemblies)
             {
                 // FullName reads "Name, Version=..., Culture=..., PublicKeyToken=...", so the text
                 // before the first comma is the simple name.
-                string tempName = tempAssembly.FullName.Substring(0, tempAssembly.FullName.IndexOf(","));
+                string name = assembly.FullName.Substring(0, assembly.FullName.IndexOf(","));
 
                 // Check
-                if (tempName == friendlyName)
+                if (name == friendlyName)
                 {
-                    return tempAssembly;
+                    return assembly;
                 }
             }
 
@@ -46,11 +46,11 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms
         public override Type BindToType(string assemblyName, string typeName)
         {
             // friendly assembly name
-            string tempFriendlyAssemblyName =
+            string friendlyAssemblyName =
                 assemblyName.Substring(0, assemblyName.IndexOf(","));
 
             // get assembly; null leaves the type to the default binding
-            Assembly assembly = getAssembly(tempFriendlyAssemblyName);
+            Assembly assembly = getAssembly(friendlyAssemblyName);
             if (assembly == null)
             {
                 return null;

@@ -63,12 +63,12 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorMxProgram
             // The cast assumes that the loaded program is always a MotorMxProgram. Any other type
             // throws InvalidCastException.
             Dralavex.Pos.Unit.Interfaces.MotorMxProgram program = (Dralavex.Pos.Unit.Interfaces.MotorMxProgram) this.program;
-            MotorMxCurrentValueSet motorCVS = (MotorMxCurrentValueSet)currentValueSet;
-            this.increaseMaximumWaterAction.SpraySelectionChanged(program, motorCVS);
-            this.decreaseMaximumWaterAction.SpraySelectionChanged(program, motorCVS);
-            this.spraySelect3LevelsAction.SpraySelectionChanged(program, motorCVS);
-            this.switchChipblowAction.CurrentValuesChanged(program, motorCVS);
-            this.peristalticPumpAction.SpraySelectionChanged(program,motorCVS);
+            MotorMxCurrentValueSet motorMxCurrentValueSet = (MotorMxCurrentValueSet)currentValueSet;
+            this.increaseMaximumWaterAction.SpraySelectionChanged(program, motorMxCurrentValueSet);
+            this.decreaseMaximumWaterAction.SpraySelectionChanged(program, motorMxCurrentValueSet);
+            this.spraySelect3LevelsAction.SpraySelectionChanged(program, motorMxCurrentValueSet);
+            this.switchChipblowAction.CurrentValuesChanged(program, motorMxCurrentValueSet);
+            this.peristalticPumpAction.SpraySelectionChanged(program,motorMxCurrentValueSet);
         }
 
         /// <summary>

@@ -89,9 +89,9 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorMxProgram
         protected override void OnCurrentValueSetChanged(CurrentValueSet currentValueSet)
         {
             // Value sets of any other type are ignored, so the controls keep their last state.
-            var motorMxCurrentValuSet = currentValueSet as MotorMxCurrentValueSet;
+            var motorMxCurrentValueSet = currentValueSet as MotorMxCurrentValueSet;
             
-            if (motorMxCurrentValuSet == null)
+            if (motorMxCurrentValueSet == null)
             {
                 return;
             }
@@ -100,11 +100,11 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorMxProgram
             // agree; a program of any other type throws InvalidCastException here.
             var currentProgram = ((Unit.Interfaces.MotorMxProgram)treatment.Programs[currentStep]);
 
-            increaseMaximumWaterAction.SpraySelectionChanged(currentProgram, motorMxCurrentValuSet);
-            decreaseMaximumWaterAction.SpraySelectionChanged(currentProgram, motorMxCurrentValuSet);
-            spraySelect3LevelsAction.SpraySelectionChanged(currentProgram, motorMxCurrentValuSet);
-            switchChipblowAction.CurrentValuesChanged(currentProgram, motorMxCurrentValuSet);
-            peristalticPumpAction.SpraySelectionChanged(currentProgram, motorMxCurrentValuSet);
+            increaseMaximumWaterAction.SpraySelectionChanged(currentProgram, motorMxCurrentValueSet);
+            decreaseMaximumWaterAction.SpraySelectionChanged(currentProgram, motorMxCurrentValueSet);
+            spraySelect3LevelsAction.SpraySelectionChanged(currentProgram, motorMxCurrentValueSet);
+            switchChipblowAction.CurrentValuesChanged(currentProgram, motorMxCurrentValueSet);
+            peristalticPumpAction.SpraySelectionChanged(currentProgram, motorMxCurrentValueSet);
         }
 
         /// <inherited />

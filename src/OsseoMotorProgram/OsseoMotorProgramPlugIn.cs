@@ -22,7 +22,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
         private IncreaseMaximumSpeedAction increaseMaximumSpeedAction;
         private DecreaseMaximumSpeedAction decreaseMaximumSpeedAction;
         private SpraySelect2LevelsAction spraySelect2LevelsAction;
-        private PeristalticPump PeristalticPumpAction;
+        private PeristalticPump peristalticPumpAction;
 
         /// <summary>
         /// Gets the primary functional action of this plug-in.
@@ -62,16 +62,16 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
 
             // This assumes the current program is an OsseoMotorProgram, and the cast throws
             // otherwise.
-            OsseoMotorProgram tempProgram = (OsseoMotorProgram)this.program;
-            OsseoMotorCurrentValueSet tempCurSet = (OsseoMotorCurrentValueSet)currentValueSet;
+            OsseoMotorProgram osseoMotorProgram = (OsseoMotorProgram)this.program;
+            OsseoMotorCurrentValueSet osseoMotorCurrentValueSet = (OsseoMotorCurrentValueSet)currentValueSet;
 
             // Notify some of the action that the settings in the programs
             // changed.
-            this.increaseWaterFlowAction.SpraySelectionChanged(tempProgram, tempCurSet);
-            this.decreaseWaterFlowAction.SpraySelectionChanged(tempProgram, tempCurSet);
+            this.increaseWaterFlowAction.SpraySelectionChanged(osseoMotorProgram, osseoMotorCurrentValueSet);
+            this.decreaseWaterFlowAction.SpraySelectionChanged(osseoMotorProgram, osseoMotorCurrentValueSet);
             // Only the spray and water-flow actions react to value changes here. The speed,
             // rotation and pump actions are not notified.
-            this.spraySelect2LevelsAction.SpraySelectionChanged(tempProgram, tempCurSet);
+            this.spraySelect2LevelsAction.SpraySelectionChanged(osseoMotorProgram, osseoMotorCurrentValueSet);
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
             this.increaseMaximumSpeedAction = new IncreaseMaximumSpeedAction(9);
             this.decreaseMaximumSpeedAction = new DecreaseMaximumSpeedAction(10);
             this.spraySelect2LevelsAction = new SpraySelect2LevelsAction(11);
-            this.PeristalticPumpAction = new PeristalticPump(12);
+            this.peristalticPumpAction = new PeristalticPump(12);
 
             // add actions to this plug-ins list of actions
             this.Actions.AddRange(new IAction[]
@@ -116,7 +116,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
                 this.increaseMaximumSpeedAction,
                 this.decreaseMaximumSpeedAction,
                 this.spraySelect2LevelsAction,
-                this.PeristalticPumpAction
+                this.peristalticPumpAction
             });
         }
 
@@ -138,7 +138,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
             this.increaseMaximumSpeedAction.Xo4Unit = this.unitAccessObject;
             this.decreaseMaximumSpeedAction.Xo4Unit = this.unitAccessObject;
             this.spraySelect2LevelsAction.Xo4Unit = this.unitAccessObject;
-            this.PeristalticPumpAction.Xo4Unit = this.unitAccessObject;
+            this.peristalticPumpAction.Xo4Unit = this.unitAccessObject;
         }
 
         /// <summary>
@@ -160,7 +160,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
             this.increaseMaximumSpeedAction = null;
             this.decreaseMaximumSpeedAction = null;
             this.spraySelect2LevelsAction = null;
-            this.PeristalticPumpAction = null;
+            this.peristalticPumpAction = null;
 
             // unload all the rest ...
             base.Unload(ref userCfg);

@@ -26,7 +26,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
         private IncreaseWaterFlowAction increaseWaterFlowAction = null;
         private DecreaseWaterFlowAction decreaseWaterFlowAction = null;
         private SpraySelect2LevelsAction spraySelect2LevelsAction = null;
-        private PeristalticPump PeristalticPumpAction = null;
+        private PeristalticPump peristalticPumpAction = null;
 
         #region TreatmentPlugInBase Members
 
@@ -128,7 +128,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
             this.increaseWaterFlowAction = new IncreaseWaterFlowAction(7);
             this.decreaseWaterFlowAction = new DecreaseWaterFlowAction(8);
             this.spraySelect2LevelsAction = new SpraySelect2LevelsAction(11);
-            this.PeristalticPumpAction = new PeristalticPump(12);
+            this.peristalticPumpAction = new PeristalticPump(12);
 
             // The actions are added in this order, so Actions lists them in the same order.
             this.Actions.AddRange(new IAction[] {
@@ -137,7 +137,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
                 this.increaseWaterFlowAction,
                 this.decreaseWaterFlowAction,
                 this.spraySelect2LevelsAction,
-                this.PeristalticPumpAction
+                this.peristalticPumpAction
             });
         }
 
@@ -157,7 +157,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
             // Until Load is called their Xo4Unit stays unset.
             this.decreaseWaterFlowAction.Xo4Unit = this.unitAccessObject;
             this.spraySelect2LevelsAction.Xo4Unit = this.unitAccessObject;
-            this.PeristalticPumpAction.Xo4Unit = this.unitAccessObject;   
+            this.peristalticPumpAction.Xo4Unit = this.unitAccessObject;   
         }
 
         public override void Unload(ref Byte[] userCfg)
@@ -169,7 +169,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
             this.increaseWaterFlowAction = null;
             this.decreaseWaterFlowAction = null;
             this.spraySelect2LevelsAction = null;
-            this.PeristalticPumpAction = null;
+            this.peristalticPumpAction = null;
 
             base.Unload(ref userCfg);
         }
@@ -220,18 +220,18 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
                     UnitName = "step 2",
                 };
 
-                var programName = new TreatmentBase("new")
+                var treatment = new TreatmentBase("new")
                 {
                     UnitName = "new"
                 };
 
-                programName.Programs.Add(program1);
-                programName.Steps.Add(new TreatmentStep(program1.Name));
+                treatment.Programs.Add(program1);
+                treatment.Steps.Add(new TreatmentStep(program1.Name));
 
-                programName.Programs.Add(program2);
-                programName.Steps.Add(new TreatmentStep(program2.Name));
+                treatment.Programs.Add(program2);
+                treatment.Steps.Add(new TreatmentStep(program2.Name));
 
-                return programName;
+                return treatment;
             }
         }
     }
