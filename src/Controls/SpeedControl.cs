@@ -21,7 +21,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
         /// </summary>
         public event EventHandler OnHelpRequested;
 
-        private void speedLevelsInfoLabel_LinkClicked_1(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+        private void speedLevelsInfoLabel_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
             // The check covers the case where no handler is attached, which would otherwise throw.
             if (OnHelpRequested != null)
@@ -35,7 +35,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
             this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             // This overrides the designer setting and keeps the link out of the tab order between
             // the two text boxes.
-            linkLabel1.TabStop = false;
+            speedLevelsInfoLabel.TabStop = false;
         }
 
         public int Maximum
@@ -181,7 +181,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SpeedControl));
-            this.linkLabel1 = new System.Windows.Forms.LinkLabel();
+            this.speedLevelsInfoLabel = new System.Windows.Forms.LinkLabel();
             this.groupBox_maximum = new System.Windows.Forms.GroupBox();
             this.lblMaxSpeed = new System.Windows.Forms.Label();
             this.txtMaxSpeedValue = new System.Windows.Forms.TextBox();
@@ -202,16 +202,16 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
             ((System.ComponentModel.ISupportInitialize)(this.tbMinSpeed)).BeginInit();
             this.SuspendLayout();
             // 
-            // linkLabel1
+            // speedLevelsInfoLabel
             // 
-            this.linkLabel1.AutoSize = true;
-            this.linkLabel1.Location = new System.Drawing.Point(570, 123);
-            this.linkLabel1.Name = "linkLabel1";
-            this.linkLabel1.Size = new System.Drawing.Size(42, 13);
-            this.linkLabel1.TabIndex = 0;
-            this.linkLabel1.TabStop = true;
-            this.linkLabel1.Text = "... more";
-            this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.speedLevelsInfoLabel_LinkClicked_1);
+            this.speedLevelsInfoLabel.AutoSize = true;
+            this.speedLevelsInfoLabel.Location = new System.Drawing.Point(570, 123);
+            this.speedLevelsInfoLabel.Name = "speedLevelsInfoLabel";
+            this.speedLevelsInfoLabel.Size = new System.Drawing.Size(42, 13);
+            this.speedLevelsInfoLabel.TabIndex = 0;
+            this.speedLevelsInfoLabel.TabStop = true;
+            this.speedLevelsInfoLabel.Text = "... more";
+            this.speedLevelsInfoLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.speedLevelsInfoLabel_LinkClicked);
             // 
             // groupBox_maximum
             // 
@@ -221,7 +221,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
             this.groupBox_maximum.Controls.Add(this.lblMaxSpeedMaxValue);
             this.groupBox_maximum.Controls.Add(this.lblMaxSpeedMinValue);
             this.groupBox_maximum.Controls.Add(this.tbMaxSpeed);
-            this.groupBox_maximum.Controls.Add(this.linkLabel1);
+            this.groupBox_maximum.Controls.Add(this.speedLevelsInfoLabel);
             this.groupBox_maximum.Controls.Add(this.lblMaximumDescription);
             this.groupBox_maximum.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groupBox_maximum.Location = new System.Drawing.Point(0, 0);
@@ -380,7 +380,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
         }
         #endregion
 
-        private LinkLabel linkLabel1;
+        private LinkLabel speedLevelsInfoLabel;
         private GroupBox groupBox_maximum;
         private TrackBar tbMaxSpeed;
         private Label lblMaximumDescription;
@@ -395,7 +395,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
         private System.Windows.Forms.TextBox txtMinSpeedValue;
         private System.Windows.Forms.Label lblMinSpeed;
         private System.Windows.Forms.Label lblMaxSpeed;
-        #region getter and setter
+        #region helpers
 
         /// <summary>
         /// Inserts a dot before the last three digits, so "40000" becomes "40.000" and "999" is
@@ -560,7 +560,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
             groupBox_minimum.Text = Localization.Strings.STR_CTL_SPEED_GROUP_MIN_SPEED;
             lblMaximumDescription.Text = Localization.Strings.STR_CTL_SPEED_MAX_SPEED_DESCRIPTION;
             label_minimum.Text = Localization.Strings.STR_CTL_SPEED_MIN_SPEED_DESCRIPTION;
-            linkLabel1.Text = Localization.Strings.STR_LINK_LABEL;
+            speedLevelsInfoLabel.Text = Localization.Strings.STR_LINK_LABEL;
         }
 	
     }

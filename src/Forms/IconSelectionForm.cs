@@ -10,7 +10,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Forms
     {
         private System.ComponentModel.IContainer components = null;
         private Panel pnlBottom;
-        private FlowLayoutPanel flowLayoutPanel1;
+        private FlowLayoutPanel flpButtons;
         private Button btnOk;
         private Button btnCancel;
         private ListBox lbIcons;
@@ -18,7 +18,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Forms
         private PictureBox pbOwnerDrawn;
         private Label lblIconText;
         private Label lblPicBox;
-        private Label label1;
+        private Label lblIcons;
         private Rectangle m_rectIconText = new Rectangle();
         private Font m_Font;
         private SolidBrush m_brushText = new SolidBrush(SystemColors.WindowText);
@@ -37,7 +37,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Forms
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(IconSelectionForm));
             this.pnlBottom = new System.Windows.Forms.Panel();
-            this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
+            this.flpButtons = new System.Windows.Forms.FlowLayoutPanel();
             this.btnOk = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.lblPicBox = new System.Windows.Forms.Label();
@@ -45,32 +45,32 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Forms
             this.lbIcons = new System.Windows.Forms.ListBox();
             this.lblIconText = new System.Windows.Forms.Label();
             this.txtIconName = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblIcons = new System.Windows.Forms.Label();
             this.pnlBottom.SuspendLayout();
-            this.flowLayoutPanel1.SuspendLayout();
+            this.flpButtons.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pbOwnerDrawn)).BeginInit();
             this.SuspendLayout();
             // 
             // pnlBottom
             // 
-            this.pnlBottom.Controls.Add(this.flowLayoutPanel1);
+            this.pnlBottom.Controls.Add(this.flpButtons);
             this.pnlBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.pnlBottom.Location = new System.Drawing.Point(0, 384);
             this.pnlBottom.Name = "pnlBottom";
             this.pnlBottom.Size = new System.Drawing.Size(530, 36);
             this.pnlBottom.TabIndex = 0;
             // 
-            // flowLayoutPanel1
+            // flpButtons
             // 
-            this.flowLayoutPanel1.Controls.Add(this.btnOk);
-            this.flowLayoutPanel1.Controls.Add(this.btnCancel);
-            this.flowLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Right;
-            this.flowLayoutPanel1.FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft;
-            this.flowLayoutPanel1.Location = new System.Drawing.Point(328, 0);
-            this.flowLayoutPanel1.Name = "flowLayoutPanel1";
-            this.flowLayoutPanel1.Padding = new System.Windows.Forms.Padding(0, 4, 4, 0);
-            this.flowLayoutPanel1.Size = new System.Drawing.Size(202, 36);
-            this.flowLayoutPanel1.TabIndex = 0;
+            this.flpButtons.Controls.Add(this.btnOk);
+            this.flpButtons.Controls.Add(this.btnCancel);
+            this.flpButtons.Dock = System.Windows.Forms.DockStyle.Right;
+            this.flpButtons.FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft;
+            this.flpButtons.Location = new System.Drawing.Point(328, 0);
+            this.flpButtons.Name = "flpButtons";
+            this.flpButtons.Padding = new System.Windows.Forms.Padding(0, 4, 4, 0);
+            this.flpButtons.Size = new System.Drawing.Size(202, 36);
+            this.flpButtons.TabIndex = 0;
             // 
             // btnOk
             // 
@@ -141,14 +141,14 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Forms
             this.txtIconName.TabIndex = 1;
             this.txtIconName.TextChanged += new System.EventHandler(this.txtIconName_TextChanged);
             // 
-            // label1
+            // lblIcons
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(12, 9);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(36, 13);
-            this.label1.TabIndex = 8;
-            this.label1.Text = "Icons:";
+            this.lblIcons.AutoSize = true;
+            this.lblIcons.Location = new System.Drawing.Point(12, 9);
+            this.lblIcons.Name = "lblIcons";
+            this.lblIcons.Size = new System.Drawing.Size(36, 13);
+            this.lblIcons.TabIndex = 8;
+            this.lblIcons.Text = "Icons:";
             // 
             // IconSelectionForm
             // 
@@ -157,7 +157,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Forms
             this.ClientSize = new System.Drawing.Size(530, 420);
             this.Controls.Add(this.lblIconText);
             this.Controls.Add(this.txtIconName);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lblIcons);
             this.Controls.Add(this.lblPicBox);
             this.Controls.Add(this.lbIcons);
             this.Controls.Add(this.pbOwnerDrawn);
@@ -172,7 +172,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Forms
             this.Text = "Choose icon for XO Bar";
             this.Load += new System.EventHandler(this.IconSelectionForm_Load);
             this.pnlBottom.ResumeLayout(false);
-            this.flowLayoutPanel1.ResumeLayout(false);
+            this.flpButtons.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pbOwnerDrawn)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
