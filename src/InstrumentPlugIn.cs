@@ -152,10 +152,10 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms
             PlugInGraph graph = this.plugInManagerService.GetPlugInGraphObject(id);
             // Only the initial state's Left and Right inputs are checked; activate actions
             // reachable from other states do not count.
-            PlugInTransition transLeft = graph.InitialState.TransitionMap[Xo4UnitInputSet.Left];
-            if (transLeft != null)
+            PlugInTransition transitionLeft = graph.InitialState.TransitionMap[Xo4UnitInputSet.Left];
+            if (transitionLeft != null)
             {
-                foreach (ActionReference actionReference in transLeft.Actions)
+                foreach (ActionReference actionReference in transitionLeft.Actions)
                 {
                     // Either activate property may be null. If both actions occur on one
                     // transition, the last match in action order decides the reverse flag.

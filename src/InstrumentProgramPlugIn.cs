@@ -102,11 +102,10 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms
             {
                 try
                 {
-                    Assembly util = typeof(InstrumentProgramBase).Assembly;
                     // Deserialized against the assembly of InstrumentProgramBase so derived
                     // program types in it can be resolved. A cast failure shows the types and
                     // assemblies to the user and is then thrown on.
-                    this.program = (InstrumentProgramBase)SerializationUtillity.Deserialize((byte[])configuration, util);
+                    this.program = (InstrumentProgramBase)SerializationUtillity.Deserialize(configuration, typeof(InstrumentProgramBase).Assembly);
                 }
                 catch (InvalidCastException e)
                 {

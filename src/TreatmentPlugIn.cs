@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using Dralavex.Pos.Interfaces.Public;
 using Dralavex.Pos.Services.Gui.Interface;
 using Dralavex.Pos.Unit.Interfaces;
@@ -122,8 +121,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms
             }
             else
             {
-                Assembly util = typeof(TreatmentBase).Assembly;
-                this.treatment = (TreatmentBase)SerializationUtillity.Deserialize(configuration, util);
+                this.treatment = (TreatmentBase)SerializationUtillity.Deserialize(configuration, typeof(TreatmentBase).Assembly);
             }
 
             this.currentStep = 0;

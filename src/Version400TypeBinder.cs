@@ -16,11 +16,9 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms
         /// <returns>Assembly if found, null otherwise</returns>
         private static Assembly getAssembly(string friendlyName)
         {
-            // Perform lookup
-            Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
             // Only assemblies already loaded into the current AppDomain are searched, and the
             // first match wins.
-            foreach (Assembly assembly in assemblies)
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
                 // FullName reads "Name, Version=..., Culture=..., PublicKeyToken=...", so the text
                 // before the first comma is the simple name.
@@ -58,13 +56,11 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms
 
             // we are using the actual type names of the classes 
             // in assembly AVersion400
-            Type returnType = Type.GetType(
-                string.Format("{0}, {1}", typeName, assembly.FullName));
-
             // Only the stored simple assembly name is used. The type is resolved against the full
             // name of the loaded assembly, so the version and key recorded in the stream do not
             // matter.
-            return returnType;
+            return Type.GetType(
+                string.Format("{0}, {1}", typeName, assembly.FullName));
         }
     }
 }

@@ -39,8 +39,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         /// </summary>
         public void OnExecute()
         {
-            bool result = false;
-            result = this.Xo4Unit.Chair.ChairTo(ChairPosition.Position1);
+            bool result = this.Xo4Unit.Chair.ChairTo(ChairPosition.Position1);
 
             if (result && this.LumbarDeflatedEvent != null)
             {

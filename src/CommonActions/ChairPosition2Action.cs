@@ -46,10 +46,9 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         /// </summary>
         public void OnExecute()
         {
-            bool result = false;
             // The event below is raised only when ChairTo reports success and there is at least
             // one subscriber.
-            result = this.Xo4Unit.Chair.ChairTo(ChairPosition.Position2);
+            bool result = this.Xo4Unit.Chair.ChairTo(ChairPosition.Position2);
 
             if (result && this.LumbarDeflatedEvent != null)
             {

@@ -42,10 +42,9 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
 
         public void OnExecute()
         {
-            bool success = false;
             // ChairTo returns whether the move was accepted. A false result means no event is
             // raised.
-            success = Xo4Unit.Chair.ChairTo(ChairPosition.RinsePosition);
+            bool success = Xo4Unit.Chair.ChairTo(ChairPosition.RinsePosition);
 
             if (success)
             {

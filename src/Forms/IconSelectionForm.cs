@@ -202,7 +202,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Forms
             m_rectIconText.Width = 34;
             // The size is set in pixels rather than points, so the 9-pixel text fits the 10-pixel
             // band at any screen DPI.
-            m_Font = new Font("Tahoma", (float)9, FontStyle.Regular, GraphicsUnit.Pixel);
+            m_Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Pixel);
 
             // The list box is created here, so this must run before the icon loop fills it.
             InitializeComponent();

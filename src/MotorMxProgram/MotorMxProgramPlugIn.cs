@@ -226,7 +226,6 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorMxProgram
         {
             try
             {
-                bool rval = false;
                 MotorMxProgramOptionsForm form = new MotorMxProgramOptionsForm();
                 form.Program = (Dralavex.Pos.Unit.Interfaces.MotorMxProgram)program;
                 System.Windows.Forms.DialogResult result = form.ShowDialog();
@@ -236,9 +235,9 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorMxProgram
                     // The plug-in's description is copied from the edited program only when the
                     // user accepts.
                     base.Description = program.Description;
-                    rval = true;
+                    return true;
                 }
-                return rval;
+                return false;
             }
             catch (Exception e)
             {

@@ -39,7 +39,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram
         {
             get
             {
-                var program = new Unit.Interfaces.MotorProgram
+                return new Unit.Interfaces.MotorProgram
                     {
                         UnitName = treatment.UnitName,
                         ContraAngle = new ContraAngle
@@ -51,8 +51,6 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorProgram
                         DefaultSprayLevel = SprayLevel.Medium,
                         DefaultSpraySelect = SprayLevel.Off
                     };
-
-                return program;
             }
         }
 
