@@ -428,7 +428,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms
             // action id. North in safe mode gets this placeholder, so it is not turned into a
             // safe-mode entry.
             ActionReference safeModeRef = new ActionReference(graph.PlugIn, -1);
-            ActionReference cancelSafeModeRef = new ActionReference(graph.PlugIn, 101);
+            ActionReference cancelSafeModeRef = new ActionReference(graph.PlugIn, this.cancelSafeModeAction.Id);
 
             // Every input in safe mode except North cancels it and goes back to the initial state.
             safeModeState.TransitionMap[Xo4UnitInputSet.Down] = new PlugInTransition(graph, graph.InitialState, cancelSafeModeRef);

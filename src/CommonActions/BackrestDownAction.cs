@@ -15,7 +15,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         /// </summary>
         public BackrestDownAction()
             : base(
-                1000,
+                (int)CommonActionsIds.BackrestDownAction,
                 Strings.STR_BACKREST_DOWN,
                 Strings.STR_BACKREST_DOWN_DESCRIPTION)
         {

@@ -15,7 +15,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         /// </summary>
         public BackrestUpAction()
             : base(
-                1001,
+                (int)CommonActionsIds.BackrestUpAction,
                 Strings.STR_BACKREST_UP,
                 Strings.STR_BACKREST_UP_DESCRIPTION)
         {

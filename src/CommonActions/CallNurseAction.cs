@@ -15,7 +15,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         /// </summary>
         public CallNurseAction()
             : base(
-                1007,
+                (int)CommonActionsIds.CallNurseAction,
                 Strings.STR_CALL_NURSE,
                 Strings.STR_CALL_NURSE_DESCRIPTION)
         {

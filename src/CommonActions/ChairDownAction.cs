@@ -40,7 +40,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         #region Constructors
 
         public ChairDownAction()
-            : base(1002, Localization.Strings.STR_CHAIR_DOWN, Localization.Strings.STR_CHAIR_DOWN_DESCRIPTION)            
+            : base((int)CommonActionsIds.ChairDownAction, Localization.Strings.STR_CHAIR_DOWN, Localization.Strings.STR_CHAIR_DOWN_DESCRIPTION)            
         {
             // The name must match the embedded resource exactly. If it doesn't,
             // GetManifestResourceStream returns null and Image.FromStream throws inside the

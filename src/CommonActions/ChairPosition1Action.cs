@@ -22,7 +22,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         /// </summary>
         public ChairPosition1Action()
             : base(
-                1004,
+                (int)CommonActionsIds.ChairPosition1Action,
                 Strings.STR_CHAIR_TO_POSITION_1,
                 Strings.STR_CHAIR_TO_POSITION_1_DESCRIPTION)
         {

@@ -22,7 +22,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         /// </summary>
         public ChairPosition2Action()
             : base(
-                1005,
+                (int)CommonActionsIds.ChairPosition2Action,
                 Strings.STR_CHAIR_TO_POSITION_2,
                 Strings.STR_CHAIR_TO_POSITION_2_DESCRIPTION)
         {

@@ -24,7 +24,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         #region Constructors
 
         public ChairRinsePositionAction() :
-            base(1006, Localization.Strings.STR_CHAIR_TO_RINSE_POSITION, Localization.Strings.STR_CHAIR_TO_RINSE_POSITION_DESCRIPTION)
+            base((int)CommonActionsIds.ChairRinsePositionAction, Localization.Strings.STR_CHAIR_TO_RINSE_POSITION, Localization.Strings.STR_CHAIR_TO_RINSE_POSITION_DESCRIPTION)
         {
             string imageResource = "Dralavex.Pos.PlugIns.InstrumentPrograms.Graphics.rinse-position.png";
             Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(imageResource));

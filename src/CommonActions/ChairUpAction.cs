@@ -40,7 +40,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         #region Constructors
 
         public ChairUpAction(): 
-            base(1003, Localization.Strings.STR_CHAIR_UP, Localization.Strings.STR_CHAIR_UP_DESCRIPTION)            
+            base((int)CommonActionsIds.ChairUpAction, Localization.Strings.STR_CHAIR_UP, Localization.Strings.STR_CHAIR_UP_DESCRIPTION)            
         {
             // The name must match the embedded resource exactly, or Image.FromStream throws when
             // the action is constructed.

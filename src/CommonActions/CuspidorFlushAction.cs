@@ -15,7 +15,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         /// </summary>
         public CuspidorFlushAction()
             : base(
-                1016,
+                (int)CommonActionsIds.CuspidorFlushAction,
                 Strings.STR_CUSPIDOR_FLUSH,
                 Strings.STR_CUSPIDOR_FLUSH_DESCRIPTION)
         {

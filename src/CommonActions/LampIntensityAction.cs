@@ -17,7 +17,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         /// caller.
         /// </summary>
         public LampIntensityAction() :
-            base(1008,  Strings.STR_LAMP_INTENSITY , Strings.STR_LAMP_INTENSITY_DESCRIPTION)
+            base((int)CommonActionsIds.LampIntensityAction,  Strings.STR_LAMP_INTENSITY , Strings.STR_LAMP_INTENSITY_DESCRIPTION)
         {
             const string imageName = @"Dralavex.Pos.PlugIns.InstrumentPrograms.Graphics.lamp_lux.png";
             this.Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(imageName));

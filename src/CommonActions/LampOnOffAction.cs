@@ -13,7 +13,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
     public class LampOnOffAction: InstrumentActionBase
     {
         public LampOnOffAction() :
-            base(1009, Strings.STR_LAMP_ON_OFF, Strings.STR_LAMP_ON_OFF_DESCRIPTION)
+            base((int)CommonActionsIds.LampOnOffAction, Strings.STR_LAMP_ON_OFF, Strings.STR_LAMP_ON_OFF_DESCRIPTION)
         {
             const string imageName = @"Dralavex.Pos.PlugIns.InstrumentPrograms.Graphics.lamp_on_off.png";
             this.Image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(imageName));

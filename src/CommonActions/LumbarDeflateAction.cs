@@ -13,7 +13,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
     {
         public LumbarDeflateAction() :
             base(
-                1010,
+                (int)CommonActionsIds.LumbarDeflateAction,
                 Strings.STR_LUMBAR_DEFLATE,
                 Strings.STR_LUMBAR_DEFLATE_DESCRIPTION
             )

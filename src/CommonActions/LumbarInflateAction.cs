@@ -12,7 +12,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
     {
         public LumbarInflateAction() :
             base(
-                1011,
+                (int)CommonActionsIds.LumbarInflateAction,
                 Strings.STR_LUMBAR_INFLATE,
                 Strings.STR_LUMBAR_INFLATE_DESCRIPTION
             )

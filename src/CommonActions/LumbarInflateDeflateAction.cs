@@ -20,7 +20,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         #region Ctor
 
         public LumbarInflateDeflateAction() : base(
-            1012,
+            (int)CommonActionsIds.LumbarInflateDeflateAction,
             Strings.STR_LUMBAR_INFLATE_DEFLATE,
             Strings.STR_LUMBAR_INFLATE_DEFLATE_DESCRIPTION)
         {

@@ -15,7 +15,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         /// </summary>
         public StartCupFillerAction()
             : base(
-                1013,
+                (int)CommonActionsIds.StartCupFillerAction,
                 Strings.STR_START_CUP_FILLER,
                 Strings.STR_START_CUP_FILLER_DESCRIPTION)
         {

@@ -20,7 +20,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         #region Ctor
 
         public StartLittleSuctionAction() : base(
-            1014,
+            (int)CommonActionsIds.StartLittleSuctionAction,
             Strings.STR_START_LITTLE_SUCTION,
             Strings.STR_START_LITTLE_SUCTION_DESCRIPTION)
         {

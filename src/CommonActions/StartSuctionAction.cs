@@ -20,7 +20,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.CommonActions
         #region Ctor
 
         public StartSuctionAction() : base(
-            1015,
+            (int)CommonActionsIds.StartSuctionAction,
             Strings.STR_START_SUCTION,
             Strings.STR_START_SUCTION_DESCRIPTION)
         {
