@@ -49,7 +49,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.MotorMxProgram
 
         #endregion Properties
 
-        #region Private methods
+        #region Protected methods
 
         /// <summary>
         /// Pushes the new current values to every action whose image depends on them. Value sets of

@@ -28,7 +28,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.OsseoMotorProgram
         private SpraySelect2LevelsAction spraySelect2LevelsAction = null;
         private PeristalticPump peristalticPumpAction = null;
 
-        #region TreatmentPlugInBase Members
+        #region TreatmentPlugIn Members
 
         /// <summary>
         /// The clockwise rotate action is what the base class uses to activate the instrument.
