@@ -135,8 +135,8 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
 
         public string MinDescription
         {
-            get { return label_minimum.Text; }
-            set { label_minimum.Text = value; }
+            get { return lblMinimumDescription.Text; }
+            set { lblMinimumDescription.Text = value; }
         }
 
         public double GearFactor
@@ -149,13 +149,13 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
         /// This is overwritten by the localized title in SpeedControl_Load if it is set before the
         /// control loads.
         /// </summary>
-        public string Headline1
+        public string MaxHeadline
         {
             get { return this.groupBox_maximum.Text;}
             set{ this.groupBox_maximum.Text = value;}
         }
 
-        public string Headline2
+        public string MinHeadline
         {
             get { return this.groupBox_minimum.Text; }
             set { this.groupBox_minimum.Text = value; }
@@ -192,7 +192,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
             this.groupBox_minimum = new System.Windows.Forms.GroupBox();
             this.txtMinSpeedValue = new System.Windows.Forms.TextBox();
             this.lblMinSpeedMaxValue = new System.Windows.Forms.Label();
-            this.label_minimum = new System.Windows.Forms.Label();
+            this.lblMinimumDescription = new System.Windows.Forms.Label();
             this.lblMinSpeedMinValue = new System.Windows.Forms.Label();
             this.tbMinSpeed = new System.Windows.Forms.TrackBar();
             this.lblMinSpeed = new System.Windows.Forms.Label();
@@ -291,7 +291,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
             // 
             this.groupBox_minimum.Controls.Add(this.txtMinSpeedValue);
             this.groupBox_minimum.Controls.Add(this.lblMinSpeedMaxValue);
-            this.groupBox_minimum.Controls.Add(this.label_minimum);
+            this.groupBox_minimum.Controls.Add(this.lblMinimumDescription);
             this.groupBox_minimum.Controls.Add(this.lblMinSpeedMinValue);
             this.groupBox_minimum.Controls.Add(this.tbMinSpeed);
             this.groupBox_minimum.Controls.Add(this.lblMinSpeed);
@@ -321,14 +321,14 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
             this.lblMinSpeedMaxValue.Text = "40000";
             this.lblMinSpeedMaxValue.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
-            // label_minimum
+            // lblMinimumDescription
             // 
-            this.label_minimum.Dock = System.Windows.Forms.DockStyle.Right;
-            this.label_minimum.Location = new System.Drawing.Point(432, 16);
-            this.label_minimum.Name = "label_minimum";
-            this.label_minimum.Size = new System.Drawing.Size(183, 61);
-            this.label_minimum.TabIndex = 0;
-            this.label_minimum.Text = "The minimum speed of the motor. Must be less than or equal to maximum speed.";
+            this.lblMinimumDescription.Dock = System.Windows.Forms.DockStyle.Right;
+            this.lblMinimumDescription.Location = new System.Drawing.Point(432, 16);
+            this.lblMinimumDescription.Name = "lblMinimumDescription";
+            this.lblMinimumDescription.Size = new System.Drawing.Size(183, 61);
+            this.lblMinimumDescription.TabIndex = 0;
+            this.lblMinimumDescription.Text = "The minimum speed of the motor. Must be less than or equal to maximum speed.";
             // 
             // lblMinSpeedMinValue
             // 
@@ -385,7 +385,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
         private TrackBar tbMaxSpeed;
         private Label lblMaximumDescription;
         private GroupBox groupBox_minimum;
-        private Label label_minimum;
+        private Label lblMinimumDescription;
         private Label lblMaxSpeedMinValue;
         private System.Windows.Forms.TextBox txtMaxSpeedValue;
         private Label lblMaxSpeedMaxValue;
@@ -559,7 +559,7 @@ namespace Dralavex.Pos.PlugIns.InstrumentPrograms.Controls
             groupBox_maximum.Text = Localization.Strings.STR_CTL_SPEED_GROUP_MAX_SPEED;
             groupBox_minimum.Text = Localization.Strings.STR_CTL_SPEED_GROUP_MIN_SPEED;
             lblMaximumDescription.Text = Localization.Strings.STR_CTL_SPEED_MAX_SPEED_DESCRIPTION;
-            label_minimum.Text = Localization.Strings.STR_CTL_SPEED_MIN_SPEED_DESCRIPTION;
+            lblMinimumDescription.Text = Localization.Strings.STR_CTL_SPEED_MIN_SPEED_DESCRIPTION;
             speedLevelsInfoLabel.Text = Localization.Strings.STR_LINK_LABEL;
         }
 	
